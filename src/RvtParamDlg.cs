@@ -485,6 +485,7 @@ namespace RvtConverterUI
                 while (en.MoveNext())
                     t.Nodes.Add((en.Current as Parameter).Definition.Name).Name = fi.ToString();
             }
+            collector.Dispose();
         }
         /// <summary>
         /// Clears the initial selections so that pressing Ok without a click returns null rather
