@@ -81,11 +81,11 @@ namespace RvtConverterUI
             // Each family instance lands in at most one list, picked by its structural type.
             // Instances with any other structural type are ignored. Only index 0 of each list is
             // used later, but the loop still walks every instance in the model.
-            List<ElementId> famList = new List<ElementId>();
-            List<ElementId> famWindList = new List<ElementId>();
-            List<ElementId> famDoorList = new List<ElementId>();
-            List<ElementId> famMassList = new List<ElementId>();
-            List<ElementId> famSpecialList = new List<ElementId>();
+            List<ElementId> famBraceList = new List<ElementId>();
+            List<ElementId> famBeamList = new List<ElementId>();
+            List<ElementId> famFootingList = new List<ElementId>();
+            List<ElementId> famColumnList = new List<ElementId>();
+            List<ElementId> famNonStructuralList = new List<ElementId>();
 
             IList<Element> hWall;
             IList<Element> hFloor;
@@ -114,36 +114,36 @@ namespace RvtConverterUI
                 FamilyInstance el = item as FamilyInstance;
                 if (el.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Beam)
                 {
-                    famWindList.Add(el.Id);
+                    famBeamList.Add(el.Id);
                     continue;
                 }
                 if (el.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Footing)
                 {
-                    famDoorList.Add(el.Id);
+                    famFootingList.Add(el.Id);
                     continue;
                 }
                 if (el.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.NonStructural)
                 {
-                    famSpecialList.Add(el.Id);
+                    famNonStructuralList.Add(el.Id);
                     continue;
                 }
                 if (el.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Column)
                 {
-                    famMassList.Add(el.Id);
+                    famColumnList.Add(el.Id);
                     continue;
                 }
                 if (el.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Brace)
                 {
-                    famList.Add(el.Id);
+                    famBraceList.Add(el.Id);
                     continue;
                 }
             }
             // Column instances come first in the tree, then beams, footings, braces and
             // non-structural instances, regardless of the order the lists are declared in.
-            if (famMassList.Count != 0)
+            if (famColumnList.Count != 0)
             {
                 // The element is read back from its id; the instance itself was not kept.
-                FamilyInstance fi = m_doc.GetElement(famMassList[0]) as FamilyInstance;
+                FamilyInstance fi = m_doc.GetElement(famColumnList[0]) as FamilyInstance;
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString());
                 // Both the group node and each child carry the sample element's ToString() as
                 // Name. A selected leaf can then identify its source class without walking up to
@@ -156,9 +156,9 @@ namespace RvtConverterUI
                 while (en.MoveNext())
                     t.Nodes.Add((en.Current as Parameter).Definition.Name).Name = fi.ToString();
             }
-            if (famWindList.Count != 0)
+            if (famBeamList.Count != 0)
             {
-                FamilyInstance fi = m_doc.GetElement(famWindList[0]) as FamilyInstance;
+                FamilyInstance fi = m_doc.GetElement(famBeamList[0]) as FamilyInstance;
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString());
                 t.Name = fi.ToString();
                 IEnumerator en = fi.Parameters.GetEnumerator();
@@ -166,9 +166,9 @@ namespace RvtConverterUI
                 while (en.MoveNext())
                     t.Nodes.Add((en.Current as Parameter).Definition.Name).Name = fi.ToString();
             }
-            if (famDoorList.Count != 0)
+            if (famFootingList.Count != 0)
             {
-                FamilyInstance fi = m_doc.GetElement(famDoorList[0]) as FamilyInstance;
+                FamilyInstance fi = m_doc.GetElement(famFootingList[0]) as FamilyInstance;
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString());
                 t.Name = fi.ToString();
                 IEnumerator en = fi.Parameters.GetEnumerator();
@@ -176,9 +176,9 @@ namespace RvtConverterUI
                 while (en.MoveNext())
                     t.Nodes.Add((en.Current as Parameter).Definition.Name).Name = fi.ToString();
             }
-            if (famList.Count != 0)
+            if (famBraceList.Count != 0)
             {
-                FamilyInstance fi = m_doc.GetElement(famList[0]) as FamilyInstance;
+                FamilyInstance fi = m_doc.GetElement(famBraceList[0]) as FamilyInstance;
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString());
                 t.Name = fi.ToString();
                 IEnumerator en = fi.Parameters.GetEnumerator();
@@ -186,9 +186,9 @@ namespace RvtConverterUI
                 while (en.MoveNext())
                     t.Nodes.Add((en.Current as Parameter).Definition.Name).Name = fi.ToString();
             }
-            if (famSpecialList.Count != 0)
+            if (famNonStructuralList.Count != 0)
             {
-                FamilyInstance fi = m_doc.GetElement(famSpecialList[0]) as FamilyInstance;
+                FamilyInstance fi = m_doc.GetElement(famNonStructuralList[0]) as FamilyInstance;
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString());
                 t.Name = fi.ToString();
                 IEnumerator en = fi.Parameters.GetEnumerator();
