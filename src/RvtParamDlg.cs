@@ -109,9 +109,8 @@ namespace RvtConverterUI
 
             FilteredElementCollector collector;
             collector = new FilteredElementCollector(m_doc);
-            foreach (FamilyInstance item in collector.OfClass(typeof(FamilyInstance)).ToElements())
+            foreach (FamilyInstance el in collector.OfClass(typeof(FamilyInstance)).ToElements())
             {
-                FamilyInstance el = item as FamilyInstance;
                 if (el.StructuralType == Autodesk.Revit.DB.Structure.StructuralType.Beam)
                 {
                     famBeamList.Add(el.Id);
