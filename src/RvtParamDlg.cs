@@ -93,14 +93,14 @@ namespace RvtConverterUI
             IList<Element> hFootRoof;
             IList<Element> hRoofBase;
             IList<Element> hFlexDuct;
-            IList<Element> hSegmenDuct;
+            IList<Element> hDuct;
             IList<Element> hPipe;
             IList<Element> hFlexPipe;
             IList<Element> hWire;
             IList<Element> hCableTrayConduit;
             IList<Element> hRailing;
             IList<Element> hStairs;
-            IList<Element> hCureveBasedElem;
+            IList<Element> hRamp;
             IList<Element> hArReinforce;
             IList<Element> hRebar;
             IList<Element> hCeiling;
@@ -303,10 +303,10 @@ namespace RvtConverterUI
             collector.Dispose();
 
             collector = new FilteredElementCollector(m_doc);
-            hSegmenDuct = collector.OfClass(typeof(Duct)).ToElements();
-            if (hSegmenDuct.Count != 0)
+            hDuct = collector.OfClass(typeof(Duct)).ToElements();
+            if (hDuct.Count != 0)
             {
-                Duct fi = hSegmenDuct[0] as Duct;
+                Duct fi = hDuct[0] as Duct;
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString() );
                 t.Name = fi.ToString();
                 IEnumerator en = fi.Parameters.GetEnumerator();
@@ -403,10 +403,10 @@ namespace RvtConverterUI
             collector = new FilteredElementCollector(m_doc);
             // Ramps are taken by category rather than by class, so the sample is a plain Element
             // and only its common parameters are read.
-            hCureveBasedElem = collector.OfCategory(BuiltInCategory.OST_Ramps).ToElements();
-            if (hCureveBasedElem.Count != 0)
+            hRamp = collector.OfCategory(BuiltInCategory.OST_Ramps).ToElements();
+            if (hRamp.Count != 0)
             {
-                Autodesk.Revit.DB.Element fi = hCureveBasedElem[0];
+                Autodesk.Revit.DB.Element fi = hRamp[0];
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString());
                 t.Name = fi.ToString();
                 IEnumerator en = fi.Parameters.GetEnumerator();
