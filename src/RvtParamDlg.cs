@@ -535,27 +535,27 @@ namespace RvtConverterUI
                 if (i == -1)
                     return;
                 string RvtPar, RvtClass;
-                // Splits "Name (Class)" at the first " (". For "Length (Wall)", jj = 6, so RvtPar
+                // Splits "Name (Class)" at the first " (". For "Length (Wall)", nameLength = 6, so RvtPar
                 // = "Length". The class length is 13 - 6 - 3 = 4, starting at index 8, which gives
                 // "Wall". The 3 accounts for the space, "(" and the closing ")".
-                int jj = listBox1.SelectedItem.ToString().IndexOf(" (");
-                char[] c = new char[jj];
-                listBox1.SelectedItem.ToString().CopyTo(0, c, 0, jj);
+                int nameLength = listBox1.SelectedItem.ToString().IndexOf(" (");
+                char[] c = new char[nameLength];
+                listBox1.SelectedItem.ToString().CopyTo(0, c, 0, nameLength);
                 RvtPar = new string(c);
-                c = new char[listBox1.SelectedItem.ToString().Length - jj - 3];
-                listBox1.SelectedItem.ToString().CopyTo(jj + 2, c, 0, listBox1.SelectedItem.ToString().Length - jj - 3);
+                c = new char[listBox1.SelectedItem.ToString().Length - nameLength - 3];
+                listBox1.SelectedItem.ToString().CopyTo(nameLength + 2, c, 0, listBox1.SelectedItem.ToString().Length - nameLength - 3);
                 RvtClass = new string(c);
                 // A new record is built from the parsed text. Removing it from RvtParList depends
                 // on how RevitParRec compares records, not on object identity with the stored
                 // entry.
-                var a = new RevitParRec ();
-                a.ClassName = RvtClass;
-                a.ParName = RvtPar;
+                var parRec = new RevitParRec ();
+                parRec.ClassName = RvtClass;
+                parRec.ParName = RvtPar;
 
                 // The list entry is removed before the profile entry. If the profile removal
                 // throws, the list and the profile no longer agree.
                 listBox1.Items.Remove(listBox1.SelectedItem);
-                ParamProfile.Items[i].RvtParList.Remove(a);
+                ParamProfile.Items[i].RvtParList.Remove(parRec);
             }
             catch (Exception ex)
             {
