@@ -89,7 +89,7 @@ namespace RvtConverterUI
 
             IList<Element> hWall;
             IList<Element> hFloor;
-            IList<Element> hExTrRoof;
+            IList<Element> hExtrusionRoof;
             IList<Element> hFootRoof;
             IList<Element> hRoofBase;
             IList<Element> hFlexDuct;
@@ -245,10 +245,10 @@ namespace RvtConverterUI
             collector.Dispose();
 
             collector = new FilteredElementCollector(m_doc);
-            hExTrRoof = collector.OfClass(typeof(ExtrusionRoof)).ToElements();
-            if (hExTrRoof.Count != 0)
+            hExtrusionRoof = collector.OfClass(typeof(ExtrusionRoof)).ToElements();
+            if (hExtrusionRoof.Count != 0)
             {
-                ExtrusionRoof fi = hExTrRoof[0] as ExtrusionRoof;
+                ExtrusionRoof fi = hExtrusionRoof[0] as ExtrusionRoof;
                 // Roof nodes append the element's ToString() to the category name, so the roof
                 // kinds can be told apart. All of them otherwise show the same category text.
                 var t = treeView1.Nodes.Add(fi.Category.Name.ToString() + "(" + fi.ToString() + ")");
